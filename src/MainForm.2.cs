@@ -1,0 +1,261 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+public partial class MainForm : Form
+{
+    private void ProcessSelection()
+    {
+        // An early return keeps the nested calls below from receiving null.
+        if (Holder055.Instance23.Invoke(resultsGrid) == null)
+        {
+            return;
+        }
+
+        LoadSettings(DeserializeSettings(Holder055.Instance16.Invoke(Holder056.Instance2.Invoke(Holder055.Instance15.Invoke(Holder055.Instance23.Invoke(resultsGrid)), UiText.kz))));
+        UpdateGroupStates();
+    }
+
+    private string BuildExportLine(int rowIndex, string folderPath = null)
+    {
+        RowAccessor accessor = new RowAccessor();
+        accessor.row = (DataGridViewRow)Holder114.Instance1.Invoke(Holder055.Instance14.Invoke(resultsGrid), rowIndex);
+        string value = GetRowValue(rowIndex, folderPath);
+
+        // 行の設定を読み込む
+        Settings2 settings = DeserializeSettings(Holder055.Instance16.Invoke(Holder056.Instance2.Invoke(Holder055.Instance15.Invoke(accessor.row), UiText.kz)));
+        CellTagSetter.awt.Invoke(settings, BuildRowSummary(accessor.row));
+
+        string kind = GetRowKind(accessor.row);
+        Group group;
+        // A found group overrides both the row kind and the stored count.
+        bool found = TryFindEntry(rowIndex, out group);
+        if (found)
+        {
+            kind = group.Name;
+        }
+
+        int count = ReadCountField(settings, kind);
+        if (found)
+        {
+            count = group.Members.Count;
+        }
+
+        ControlProperties.c2966f1ec3a236.Invoke(settings, count);
+        // The index is written as -1 when Holder025.Instance5 is true for the kind, and searched
+        // for otherwise.
+        ControlProperties.bbj(settings, Holder025.Instance5.Invoke(kind) ? -1 : FindMatchingRow(rowIndex, kind, count));
+        // Settings are serialized only after the count and matching-row index are written, so the
+        // export carries them.
+        string serialized = SerializeSettings(settings);
+
+        int rowNumber = FindRowIndex(rowIndex);
+        string first = rowNumber.ToString();
+        Func<int, string> cell = accessor.GetCellText;
+
+        // 種別ごとに出力項目を組み立てる
+        List<string> fields;
+        // The kind from GetRowValue picks the layout: kq gives 15 fields with training data and
+        // the current time, kp and a6aec1ce give 10, b8c25d80 gives 12, and a0370ac1 and all other
+        // kinds give 12 without serialized settings.
+        if (value == UiText.kq)
+        {
+            fields = new List<string>
+            {
+                first,
+                cell(1),
+                cell(2),
+                cell(3),
+                cell(4),
+                settings.TrainMap,
+                settings.TrainZone.ToString(),
+                settings.TrainSkills,
+                settings.TrainHpRange,
+                cell(11),
+                settings.TrainMoveRange,
+                string.Empty,
+                DateTime.Now.ToString(UiText.afe5945a),
+                string.Empty,
+                serialized
+            };
+        }
+        else if (value == UiText.kp || value == UiText.a6aec1ce)
+        {
+            fields = new List<string> { first, cell(1), cell(2), cell(3), cell(4), cell(5), cell(6), cell(11), count.ToString(), serialized };
+        }
+        else if (value == UiText.b8c25d80)
+        {
+            fields = new List<string> { first, cell(1), cell(2), cell(3), cell(4), cell(5), cell(6), UiText.kr, UiText.kr, cell(11), count.ToString(), serialized };
+        }
+        else if (value == UiText.a0370ac1)
+        {
+            fields = new List<string> { first, cell(1), cell(2), cell(3), cell(4), cell(5), cell(6), cell(7), cell(8), cell(9), cell(10), cell(11) };
+        }
+        else
+        {
+            fields = new List<string>();
+            for (int i = 0; i < 12; i++)
+            {
+                fields.Add(i == 0 ? first : cell(i));
+            }
+        }
+
+        // The separator is also appended after the last field, so a 10-field line ends with a
+        // separator.
+        return string.Join(UiText.d021cad3, fields) + UiText.d021cad3;
+    }
+
+    private string GetRowText(int rowIndex)
+    {
+        return GetRowLabel((DataGridViewRow)Holder114.Instance1.Invoke(Holder055.Instance14.Invoke(resultsGrid), rowIndex));
+    }
+
+    private string ResolveRowLabel(int rowIndex, string folderPath = null)
+    {
+        string label = BuildRowSummary((DataGridViewRow)Holder114.Instance1.Invoke(Holder055.Instance14.Invoke(resultsGrid), rowIndex));
+
+        // The lookup runs only when the label does not already contain a0370ac1, so it is never
+        // prefixed twice.
+        bool needsLookup = Holder035.Instance.Invoke(folderPath, UiText.a0370ac1, StringComparison.OrdinalIgnoreCase)
+            && HasRowFlag((DataGridViewRow)Holder114.Instance1.Invoke(Holder055.Instance14.Invoke(resultsGrid), rowIndex), UiText.a0370ac1)
+            && Holder016.Instance.Invoke(label, UiText.a0370ac1, StringComparison.OrdinalIgnoreCase) < 0;
+
+        if (needsLookup)
+        {
+            label = Holder025.Instance1.Invoke(label) ? UiText.a0370ac1 : DirectoryLocator.bdm.Invoke(UiText.eeeb1a4a, label);
+        }
+
+        return label;
+    }
+
+    // 保存された行の状態を復元する
+    private string LoadRowState(int rowIndex)
+    {
+        string stored = null;
+        int page;
+        bool cached = PageMap.TryGetValue(rowIndex, out page) && TryReadValue(rowIndex, UiText.b78d97a2, out stored);
+
+        if (cached)
+        {
+            string[] values = Holder119.beq(stored, new char[] { '|' });
+            // The cache string is split on '|' and holds page, file name, result, pending flag and
+            // status message. It is used only when it has at least 5 fields and its first field
+            // equals the row's current page.
+            bool samePage = values.Length >= 5 && values[0] == page.ToString();
+
+            if (samePage)
+            {
+                FailedRows[rowIndex] = values[2];
+
+                if (values[3] == UiText.ol)
+                {
+                    PendingIds.Add(rowIndex);
+                }
+                else
+                {
+                    PendingIds.Remove(rowIndex);
+                }
+
+                string fileName;
+                bool sameFile = FileNameByRow.TryGetValue(rowIndex, out fileName) && fileName == values[1];
+
+                if (sameFile)
+                {
+                    // The file name and notes are cleared, and the red status shown, only when the
+                    // cached file name matches the row's current one.
+                    FileNameByRow.Remove(rowIndex);
+                    rowNotes.Remove(rowIndex);
+
+                    if (!string.IsNullOrEmpty(values[4]))
+                    {
+                        SetRowStatus(rowIndex, UiText.ok + values[4], Color.Red);
+                    }
+                }
+            }
+        }
+
+        string savedResult;
+        // A saved result from FailedRows takes priority over the grid text.
+        return FailedRows.TryGetValue(rowIndex, out savedResult) ? savedResult : GetRowText(rowIndex);
+    }
+
+    private string GetRowValue(int rowIndex, string folderPath)
+    {
+        if (!Holder025.Instance1.Invoke(folderPath))
+        {
+            bool useRowText = Holder035.Instance.Invoke(folderPath, UiText.a0370ac1, StringComparison.OrdinalIgnoreCase)
+                && (rowIndex < 0
+                    || rowIndex >= GridHelper.c3be3d612a18.Invoke(Holder055.Instance14.Invoke(resultsGrid))
+                    || !HasRowFlag((DataGridViewRow)Holder114.Instance1.Invoke(Holder055.Instance14.Invoke(resultsGrid), rowIndex), UiText.a0370ac1));
+
+            return useRowText ? GetRowText(rowIndex) : folderPath;
+        }
+
+        string savedString;
+        if (StatusById.TryGetValue(rowIndex, out savedString))
+        {
+            // A saved a0370ac1 status is dropped once the row lacks that flag, and the value is
+            // then worked out again.
+            bool stale = Holder035.Instance.Invoke(savedString, UiText.a0370ac1, StringComparison.OrdinalIgnoreCase)
+                && (rowIndex < 0
+                    || rowIndex >= GridHelper.c3be3d612a18.Invoke(Holder055.Instance14.Invoke(resultsGrid))
+                    || !HasRowFlag((DataGridViewRow)Holder114.Instance1.Invoke(Holder055.Instance14.Invoke(resultsGrid), rowIndex), UiText.a0370ac1));
+
+            if (!stale)
+            {
+                return savedString;
+            }
+
+            StatusById.Remove(rowIndex);
+        }
+
+        // a0370ac1 is returned here only when all three checks pass.
+        if (IsApplyAllowed() && IsWithinReminderWindow(Clock.c3987cc3b216c39c.Invoke()) && apd(rowIndex))
+        {
+            return UiText.a0370ac1;
+        }
+
+        return GetRowText(rowIndex);
+    }
+
+    private static bool HasRowFlag(DataGridViewRow row, string kind)
+    {
+        string key = kind;
+
+        if (StringCompare.c2a962c396c3afc3bb.Invoke(key, UiText.a0370ac1))
+        {
+            return ReadRowFlag(row, UiText.la);
+        }
+        if (StringCompare.c2a962c396c3afc3bb.Invoke(key, UiText.kq))
+        {
+            return ReadRowFlag(row, UiText.b735dbe1);
+        }
+        if (StringCompare.c2a962c396c3afc3bb.Invoke(key, UiText.kp))
+        {
+            return ReadRowFlag(row, UiText.lb);
+        }
+        if (StringCompare.c2a962c396c3afc3bb.Invoke(key, UiText.a6aec1ce))
+        {
+            return ReadRowFlag(row, UiText.lc);
+        }
+        if (StringCompare.c2a962c396c3afc3bb.Invoke(key, UiText.b8c25d80))
+        {
+            return ReadRowFlag(row, UiText.ld);
+        }
+
+        // Kinds with no mapped flag always report false.
+        return false;
+    }
+
+    private static string GetRowStatus(DataGridViewRow row)
+    {
+        // The b735dbe1 flag outranks the row's own kind.
+        if (ReadRowFlag(row, UiText.b735dbe1))
+        {
+            return UiText.kq;
+        }
+
+        return GetRowKind(row);
+    }
+}
