@@ -47,7 +47,7 @@ public sealed class LicenseManager
         _clientInfo = clientInfo;
         LastError = null;
         string nonce = CreateNonce();
-        var payload = new HandshakeRequest<string, string, string, string, string, long, string>(licenseKey, UiText.jl, machineId, appVersion, nonce, GetUnixTime(), clientInfo);
+        var payload = new HandshakeRequest<string, string, string, string, string, long, string>(licenseKey, ProductName, machineId, appVersion, nonce, GetUnixTime(), clientInfo);
         LicenseInfo response = PostSigned(UiText.d3a47856, payload, nonce, machineId);
         // Activation throws unless the status matches, ignoring case. The token is stored only
         // after this check passes.
@@ -105,7 +105,7 @@ public sealed class LicenseManager
                 return false;
             }
             string nonce = CreateNonce();
-            var payload = new SessionHandshake<string, string, string, string, string, string, long>(_licenseKey, UiText.jl, _machineId, _appVersion, token, nonce, GetUnixTime());
+            var payload = new SessionHandshake<string, string, string, string, string, string, long>(_licenseKey, ProductName, _machineId, _appVersion, token, nonce, GetUnixTime());
             LicenseInfo response = PostSigned(UiText.jo, payload, nonce, _machineId);
             // The token and payload are replaced before the status is checked, so a reply with a
             // non-matching status still updates them.
@@ -201,7 +201,7 @@ public sealed class LicenseManager
 
     private static LicenseInfo PostSigned(string url, object payload, string nonce, string machineId)
     {
-        RestClient restClient = new RestClient(UiText.ju);
+        RestClient restClient = new RestClient(ServerUrl);
         // Each request can take up to 15 s, which adds to the 3 s pause between tries.
         restClient.Timeout = 15000;
         restClient.ReadWriteTimeout = 15000;
@@ -242,7 +242,7 @@ public sealed class LicenseManager
         {
             throw new Exception(UiText.jr);
         }
-        if (!EqualsOrdinal(Holder084.Instance10.Invoke(info), UiText.jl))
+        if (!EqualsOrdinal(Holder084.Instance10.Invoke(info), ProductName))
         {
             throw new Exception(UiText.jy);
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 
 public partial class MainForm : Form
@@ -108,7 +109,7 @@ public partial class MainForm : Form
 
     private string GetRowText(int rowIndex)
     {
-        return GetRowLabel((DataGridViewRow)Holder114.Instance1.Invoke(Holder055.Instance14.Invoke(resultsGrid), rowIndex));
+        return GetRowStatus((DataGridViewRow)Holder114.Instance1.Invoke(Holder055.Instance14.Invoke(resultsGrid), rowIndex));
     }
 
     private string ResolveRowLabel(int rowIndex, string folderPath = null)
@@ -257,5 +258,170 @@ public partial class MainForm : Form
         }
 
         return GetRowKind(row);
+    }
+
+    private int selectedIndex;
+
+    private readonly Dictionary<int, int> PageMap = new Dictionary<int, int>();
+
+    private readonly Dictionary<int, string> FailedRows = new Dictionary<int, string>();
+
+    private readonly Dictionary<int, string> StatusById = new Dictionary<int, string>();
+
+    private readonly Dictionary<int, string> FileNameByRow = new Dictionary<int, string>();
+
+    private readonly Dictionary<int, string> rowNotes = new Dictionary<int, string>();
+
+    private readonly HashSet<int> PendingIds = new HashSet<int>();
+
+    private readonly List<Group> groups = new List<Group>();
+
+    private static string GetRowKind(DataGridViewRow row)
+    {
+        foreach (string kind in new[] { UiText.a0370ac1, UiText.kq, UiText.kp, UiText.a6aec1ce, UiText.b8c25d80 })
+        {
+            if (HasRowFlag(row, kind))
+                return kind;
+        }
+
+        return string.Empty;
+    }
+
+    private static int ReadCountField(Settings2 settings, string kind)
+    {
+        switch (kind)
+        {
+            case UiText.kp:
+                return settings.NamiPartySize;
+            case UiText.a6aec1ce:
+                return settings.LienTangPartySize;
+            case UiText.b8c25d80:
+                return settings.TtvtPartySize;
+            default:
+                return settings.PartySize;
+        }
+    }
+
+    private bool TryFindEntry(int rowIndex, out Group group)
+    {
+        group = groups.Find(candidate => candidate.Members.Contains(rowIndex));
+        return group != null;
+    }
+
+    private int FindMatchingRow(int rowIndex, string kind, int count)
+    {
+        // The rows of the kind, in grid order, form parties of count; the first row of each leads it.
+        int position = 0;
+        int leader = -1;
+        foreach (DataGridViewRow row in resultsGrid.Rows)
+        {
+            if (row.IsNewRow || !HasRowFlag(row, kind))
+                continue;
+
+            if (position % Math.Max(1, count) == 0)
+                leader = row.Index;
+
+            if (row.Index == rowIndex)
+                return leader;
+
+            position++;
+        }
+
+        return -1;
+    }
+
+    private static int FindRowIndex(int rowIndex)
+    {
+        return rowIndex + 1;
+    }
+
+    private static string BuildRowSummary(DataGridViewRow row)
+    {
+        return new RowAccessor { row = row }.GetCellText(1);
+    }
+
+    private static void AppendRowSummary(DataGridViewRow row)
+    {
+        row.HeaderCell.Value = BuildRowSummary(row);
+    }
+
+    private bool TryReadValue(int rowIndex, string key, out string value)
+    {
+        value = resultsGrid.Columns.Contains(key) ? Convert.ToString(resultsGrid.Rows[rowIndex].Cells[key].Value) : null;
+        return !string.IsNullOrEmpty(value);
+    }
+
+    private void SetRowStatus(int rowIndex, string text, Color color)
+    {
+        resultsGrid.Rows[rowIndex].ErrorText = text;
+        resultsGrid.Rows[rowIndex].DefaultCellStyle.ForeColor = color;
+    }
+
+    private bool IsApplyAllowed()
+    {
+        return chestEnabledCheckBox.Checked;
+    }
+
+    private bool IsWithinReminderWindow(DateTime now)
+    {
+        // Both hours count; a window whose start is after its end runs over midnight.
+        int from = (int)chestFromHourUpDown.Value;
+        int to = (int)chestToHourUpDown.Value;
+        return from <= to ? now.Hour >= from && now.Hour <= to : now.Hour >= from || now.Hour <= to;
+    }
+
+    private bool apd(int rowIndex)
+    {
+        return rowIndex >= 0 && rowIndex < resultsGrid.Rows.Count && HasRowFlag(resultsGrid.Rows[rowIndex], UiText.a0370ac1);
+    }
+
+    private void ResultsGrid_SelectionChanged(object sender, EventArgs e)
+    {
+        ProcessSelection();
+        if (resultsGrid.CurrentRow != null)
+            SelectTab(GetRowStatus(resultsGrid.CurrentRow));
+    }
+
+    private void ResultsGrid_DefaultValuesNeeded(object sender, DataGridViewRowEventArgs e)
+    {
+        ApplyRowFlag(e.Row, UiText.b735dbe1);
+    }
+
+    private void SaveButton_Click(object sender, EventArgs e)
+    {
+        SaveRowSettings();
+    }
+
+    private void LogButton_Click(object sender, EventArgs e)
+    {
+        new LogViewerForm().Show();
+    }
+
+    private void ExportButton_Click(object sender, EventArgs e)
+    {
+        // One file per mode under the program's folder, each written anew with its rows' lines.
+        string folder = Path.GetDirectoryName(Application.ExecutablePath);
+        Dictionary<string, List<string>> linesByFile = new Dictionary<string, List<string>>();
+        for (int i = 0; i < resultsGrid.Rows.Count; i++)
+        {
+            if (resultsGrid.Rows[i].IsNewRow)
+                continue;
+
+            string path = Path.Combine(folder, NormalizeMode(GetRowValue(i, null)));
+            List<string> lines;
+            if (!linesByFile.TryGetValue(path, out lines))
+            {
+                lines = new List<string>();
+                linesByFile[path] = lines;
+            }
+
+            lines.Add(BuildExportLine(i));
+        }
+
+        foreach (KeyValuePair<string, List<string>> file in linesByFile)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(file.Key));
+            File.WriteAllLines(file.Key, file.Value);
+        }
     }
 }

@@ -5,6 +5,11 @@ using System.Windows.Forms;
 
 public partial class MainForm : Form
 {
+    public MainForm()
+    {
+        InitializeComponent();
+    }
+
     private static bool ReadRowFlag(DataGridViewRow row, string columnName)
     {
         // A missing column, a null or DBNull cell, or blank text all read as false rather than
