@@ -1,0 +1,34 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+public class LogViewerFormTests
+{
+	private static readonly string LogFolder = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), UiText.kk);
+
+	[Fact]
+	public void ShowsTheNonEmptyLinesAndResetsAtOneHundred()
+	{
+		Directory.CreateDirectory(LogFolder);
+		string logFile = Path.Combine(LogFolder, UiText.wc);
+		string secondLogFile = Path.Combine(LogFolder, UiText.c8238c1b);
+
+		File.WriteAllLines(logFile, new[] { "first", "", UiText.wd + " marked", "", "third" });
+		using (LogViewerForm form = new LogViewerForm())
+		{
+			RichTextBox box = (RichTextBox)form.Controls.Find(UiText.wf, false)[0];
+			Assert.Equal(new[] { "first", UiText.wd + " marked", "third" }, box.Lines);
+		}
+
+		File.WriteAllLines(logFile, Enumerable.Range(1, 100).Select(i => "line " + i));
+		File.WriteAllText(secondLogFile, "second log");
+		using (LogViewerForm form = new LogViewerForm())
+		{
+			Assert.Equal(string.Empty, form.Controls.Find(UiText.wf, false)[0].Text);
+		}
+
+		Assert.False(File.Exists(logFile));
+		Assert.False(File.Exists(secondLogFile));
+	}
+}
