@@ -194,6 +194,14 @@ public class LogViewerForm : Form
 		logTextBox.Clear();
 	}
 
+	protected override void OnLoad(EventArgs e)
+	{
+		base.OnLoad(e);
+		// Showing the form recolours the box's text, so the log is drawn again once it is shown.
+		lastContent = string.Empty;
+		RefreshLog();
+	}
+
 	protected override void OnFormClosed(FormClosedEventArgs e)
 	{
 		refreshTimer.Stop();

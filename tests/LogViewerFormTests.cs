@@ -17,8 +17,13 @@ public class LogViewerFormTests
 		File.WriteAllLines(logFile, new[] { "first", "", UiText.wd + " marked", "", "third" });
 		using (LogViewerForm form = new LogViewerForm())
 		{
+			form.Show();
 			RichTextBox box = (RichTextBox)form.Controls.Find(UiText.wf, false)[0];
 			Assert.Equal(new[] { "first", UiText.wd + " marked", "third" }, box.Lines);
+			box.Select(box.GetFirstCharIndexFromLine(1), 1);
+			Assert.Equal(Holder032.bfj(), box.SelectionColor);
+			box.Select(box.GetFirstCharIndexFromLine(2), 1);
+			Assert.Equal(Holder032.Instance10.Invoke(), box.SelectionColor);
 		}
 
 		File.WriteAllLines(logFile, Enumerable.Range(1, 100).Select(i => "line " + i));
