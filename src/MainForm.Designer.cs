@@ -105,6 +105,8 @@ public partial class MainForm
         resultsGrid.Columns[UiText.kz].Visible = false;
         resultsGrid.SelectionChanged += ResultsGrid_SelectionChanged;
         resultsGrid.DefaultValuesNeeded += ResultsGrid_DefaultValuesNeeded;
+        // Mono's grid raises UserAddedRow, never DefaultValuesNeeded, when the user enters the new row.
+        resultsGrid.UserAddedRow += ResultsGrid_DefaultValuesNeeded;
         //
         // mainTabs: one page a mode, in the order of GetActiveTabKey
         //
