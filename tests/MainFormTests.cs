@@ -135,17 +135,17 @@ public class MainFormTests : IDisposable
 	}
 
 	[Theory]
-	[InlineData(true, 0, 23, true)]
-	[InlineData(false, 0, 23, false)]
-	[InlineData(true, 1, 0, false)]
-	public void AKqRowWithTheChestFlagExportsAsChestOnlyWhileTheChestWindowIsOpen(bool on, int fromOffset, int toOffset, bool chest)
+	[InlineData(true, false, true)]
+	[InlineData(false, false, false)]
+	[InlineData(true, true, false)]
+	public void AKqRowWithTheChestFlagExportsAsChestOnlyWhileTheChestWindowIsOpen(bool on, bool leaveOutThisHour, bool chest)
 	{
 		AddRow("both", null, UiText.b735dbe1, UiText.la);
 		int hour = DateTime.Now.Hour;
 		Find<CheckBox>("chestEnabledCheckBox").Checked = on;
-		// Offsets of 1 and 0 from the current hour make a window that runs over midnight and leaves out only this hour.
-		Find<NumericUpDown>("chestFromHourUpDown").Value = on && fromOffset == 1 ? (hour + 1) % 24 : fromOffset;
-		Find<NumericUpDown>("chestToHourUpDown").Value = on && fromOffset == 1 ? (hour + 23) % 24 : toOffset;
+		// From the next hour to the previous one: a window that runs over midnight and leaves out only this hour.
+		Find<NumericUpDown>("chestFromHourUpDown").Value = leaveOutThisHour ? (hour + 1) % 24 : 0;
+		Find<NumericUpDown>("chestToHourUpDown").Value = leaveOutThisHour ? (hour + 23) % 24 : 23;
 
 		Export();
 		Assert.Equal(chest ? 1 : 0, ExportedLines(UiText.a0370ac1).Length);
