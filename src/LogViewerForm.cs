@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Timer = System.Windows.Forms.Timer;
@@ -23,8 +24,8 @@ public class LogViewerForm : Form
 
 	public LogViewerForm()
 	{
-		logFilePath = Holder054.Instance1.Invoke(Holder084.Instance39.Invoke(Holder030.Instance52.Invoke()), UiText.kk, UiText.wc);
-		secondLogFilePath = Holder054.Instance1.Invoke(Holder084.Instance39.Invoke(Holder030.Instance52.Invoke()), UiText.kk, UiText.c8238c1b);
+		logFilePath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), UiText.kk, UiText.wc);
+		secondLogFilePath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), UiText.kk, UiText.c8238c1b);
 		refreshTimer = new Timer();
 		InitializeComponent();
 		refreshTimer.Interval = 500;
@@ -57,7 +58,7 @@ public class LogViewerForm : Form
 			// deleted, while this read is open.
 			using (FileStream stream = new FileStream(logFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
 			{
-				using (StreamReader reader = new StreamReader(stream, Holder030.Instance02.Invoke(), true))
+				using (StreamReader reader = new StreamReader(stream, Encoding.UTF8, true))
 				{
 					lines = ReadNonEmptyLines(reader);
 				}
@@ -69,7 +70,7 @@ public class LogViewerForm : Form
 				ResetLogFiles();
 				return;
 			}
-			string content = Holder044.Instance.Invoke(Holder079.c4d1abe1(), lines);
+			string content = string.Join(Environment.NewLine, lines);
 			// Skipping an unchanged log avoids clearing and redrawing the box, and resetting its
 			// scroll, every 500 ms.
 			bool changed = content != lastContent;
@@ -96,11 +97,11 @@ public class LogViewerForm : Form
 			// next.
 			logTextBox.SelectionStart = logTextBox.TextLength;
 			logTextBox.SelectionLength = 0;
-			logTextBox.SelectionColor = Holder088.Instance3.Invoke(lines[index], UiText.wd, StringComparison.Ordinal) ? Holder032.bfj() : Holder032.Instance10.Invoke();
+			logTextBox.SelectionColor = lines[index].StartsWith(UiText.wd, StringComparison.Ordinal) ? Color.Red : Color.White;
 			logTextBox.AppendText(lines[index]);
 			if (hasNext)
 			{
-				logTextBox.AppendText(Holder079.Instance2.Invoke());
+				logTextBox.AppendText(Environment.NewLine);
 			}
 			index++;
 		}
@@ -223,11 +224,11 @@ public class LogViewerForm : Form
 		ComponentResourceManager resources = new ComponentResourceManager(typeof(LogViewerForm));
 		logTextBox = new RichTextBox();
 		SuspendLayout();
-		logTextBox.BackColor = Holder032.Instance04.Invoke();
+		logTextBox.BackColor = Color.Black;
 		logTextBox.BorderStyle = BorderStyle.None;
 		logTextBox.Dock = DockStyle.Fill;
 		logTextBox.Font = new Font(UiText.we, 10f, FontStyle.Regular, GraphicsUnit.Point, 0);
-		logTextBox.ForeColor = Holder032.Instance10.Invoke();
+		logTextBox.ForeColor = Color.White;
 		logTextBox.Location = new Point(0, 0);
 		logTextBox.Name = UiText.wf;
 		logTextBox.ReadOnly = true;

@@ -9,24 +9,24 @@ public partial class MainForm : Form
     private void ProcessSelection()
     {
         // An early return keeps the nested calls below from receiving null.
-        if (Holder055.Instance23.Invoke(resultsGrid) == null)
+        if (resultsGrid.CurrentRow == null)
         {
             return;
         }
 
-        LoadSettings(DeserializeSettings(Holder055.Instance16.Invoke(Holder056.Instance2.Invoke(Holder055.Instance15.Invoke(Holder055.Instance23.Invoke(resultsGrid)), UiText.kz))));
+        LoadSettings(DeserializeSettings(resultsGrid.CurrentRow.Cells[UiText.kz].Value));
         UpdateGroupStates();
     }
 
     private string BuildExportLine(int rowIndex, string folderPath = null)
     {
         RowAccessor accessor = new RowAccessor();
-        accessor.row = (DataGridViewRow)Holder114.Instance1.Invoke(Holder055.Instance14.Invoke(resultsGrid), rowIndex);
+        accessor.row = resultsGrid.Rows[rowIndex];
         string value = GetRowValue(rowIndex, folderPath);
 
         // 行の設定を読み込む
-        Settings2 settings = DeserializeSettings(Holder055.Instance16.Invoke(Holder056.Instance2.Invoke(Holder055.Instance15.Invoke(accessor.row), UiText.kz)));
-        CellTagSetter.awt.Invoke(settings, BuildRowSummary(accessor.row));
+        Settings2 settings = DeserializeSettings(accessor.row.Cells[UiText.kz].Value);
+        settings.RowSummary = BuildRowSummary(accessor.row);
 
         string kind = GetRowKind(accessor.row);
         Group group;
@@ -43,10 +43,9 @@ public partial class MainForm : Form
             count = group.Members.Count;
         }
 
-        ControlProperties.c2966f1ec3a236.Invoke(settings, count);
-        // The index is written as -1 when Holder025.Instance5 is true for the kind, and searched
-        // for otherwise.
-        ControlProperties.bbj(settings, Holder025.Instance5.Invoke(kind) ? -1 : FindMatchingRow(rowIndex, kind, count));
+        settings.MemberCount = count;
+        // The index is written as -1 when the kind is blank, and searched for otherwise.
+        settings.MatchingRowIndex = string.IsNullOrWhiteSpace(kind) ? -1 : FindMatchingRow(rowIndex, kind, count);
         // Settings are serialized only after the count and matching-row index are written, so the
         // export carries them.
         string serialized = SerializeSettings(settings);
@@ -109,22 +108,22 @@ public partial class MainForm : Form
 
     private string GetRowText(int rowIndex)
     {
-        return GetRowStatus((DataGridViewRow)Holder114.Instance1.Invoke(Holder055.Instance14.Invoke(resultsGrid), rowIndex));
+        return GetRowStatus(resultsGrid.Rows[rowIndex]);
     }
 
     private string ResolveRowLabel(int rowIndex, string folderPath = null)
     {
-        string label = BuildRowSummary((DataGridViewRow)Holder114.Instance1.Invoke(Holder055.Instance14.Invoke(resultsGrid), rowIndex));
+        string label = BuildRowSummary(resultsGrid.Rows[rowIndex]);
 
         // The lookup runs only when the label does not already contain a0370ac1, so it is never
         // prefixed twice.
-        bool needsLookup = Holder035.Instance.Invoke(folderPath, UiText.a0370ac1, StringComparison.OrdinalIgnoreCase)
-            && HasRowFlag((DataGridViewRow)Holder114.Instance1.Invoke(Holder055.Instance14.Invoke(resultsGrid), rowIndex), UiText.a0370ac1)
-            && Holder016.Instance.Invoke(label, UiText.a0370ac1, StringComparison.OrdinalIgnoreCase) < 0;
+        bool needsLookup = string.Equals(folderPath, UiText.a0370ac1, StringComparison.OrdinalIgnoreCase)
+            && HasRowFlag(resultsGrid.Rows[rowIndex], UiText.a0370ac1)
+            && label.IndexOf(UiText.a0370ac1, StringComparison.OrdinalIgnoreCase) < 0;
 
         if (needsLookup)
         {
-            label = Holder025.Instance1.Invoke(label) ? UiText.a0370ac1 : DirectoryLocator.bdm.Invoke(UiText.eeeb1a4a, label);
+            label = string.IsNullOrEmpty(label) ? UiText.a0370ac1 : Path.Combine(UiText.eeeb1a4a, label);
         }
 
         return label;
@@ -139,7 +138,7 @@ public partial class MainForm : Form
 
         if (cached)
         {
-            string[] values = Holder119.beq(stored, new char[] { '|' });
+            string[] values = stored.Split('|');
             // The cache string is split on '|' and holds page, file name, result, pending flag and
             // status message. It is used only when it has at least 5 fields and its first field
             // equals the row's current page.
@@ -183,12 +182,12 @@ public partial class MainForm : Form
 
     private string GetRowValue(int rowIndex, string folderPath)
     {
-        if (!Holder025.Instance1.Invoke(folderPath))
+        if (!string.IsNullOrEmpty(folderPath))
         {
-            bool useRowText = Holder035.Instance.Invoke(folderPath, UiText.a0370ac1, StringComparison.OrdinalIgnoreCase)
+            bool useRowText = string.Equals(folderPath, UiText.a0370ac1, StringComparison.OrdinalIgnoreCase)
                 && (rowIndex < 0
-                    || rowIndex >= GridHelper.c3be3d612a18.Invoke(Holder055.Instance14.Invoke(resultsGrid))
-                    || !HasRowFlag((DataGridViewRow)Holder114.Instance1.Invoke(Holder055.Instance14.Invoke(resultsGrid), rowIndex), UiText.a0370ac1));
+                    || rowIndex >= resultsGrid.Rows.Count
+                    || !HasRowFlag(resultsGrid.Rows[rowIndex], UiText.a0370ac1));
 
             return useRowText ? GetRowText(rowIndex) : folderPath;
         }
@@ -198,10 +197,10 @@ public partial class MainForm : Form
         {
             // A saved a0370ac1 status is dropped once the row lacks that flag, and the value is
             // then worked out again.
-            bool stale = Holder035.Instance.Invoke(savedString, UiText.a0370ac1, StringComparison.OrdinalIgnoreCase)
+            bool stale = string.Equals(savedString, UiText.a0370ac1, StringComparison.OrdinalIgnoreCase)
                 && (rowIndex < 0
-                    || rowIndex >= GridHelper.c3be3d612a18.Invoke(Holder055.Instance14.Invoke(resultsGrid))
-                    || !HasRowFlag((DataGridViewRow)Holder114.Instance1.Invoke(Holder055.Instance14.Invoke(resultsGrid), rowIndex), UiText.a0370ac1));
+                    || rowIndex >= resultsGrid.Rows.Count
+                    || !HasRowFlag(resultsGrid.Rows[rowIndex], UiText.a0370ac1));
 
             if (!stale)
             {
@@ -212,7 +211,7 @@ public partial class MainForm : Form
         }
 
         // a0370ac1 is returned here only when all three checks pass.
-        if (IsApplyAllowed() && IsWithinReminderWindow(Clock.c3987cc3b216c39c.Invoke()) && apd(rowIndex))
+        if (IsApplyAllowed() && IsWithinReminderWindow(DateTime.Now) && apd(rowIndex))
         {
             return UiText.a0370ac1;
         }
@@ -224,23 +223,23 @@ public partial class MainForm : Form
     {
         string key = kind;
 
-        if (StringCompare.c2a962c396c3afc3bb.Invoke(key, UiText.a0370ac1))
+        if (string.Equals(key, UiText.a0370ac1, StringComparison.OrdinalIgnoreCase))
         {
             return ReadRowFlag(row, UiText.la);
         }
-        if (StringCompare.c2a962c396c3afc3bb.Invoke(key, UiText.kq))
+        if (string.Equals(key, UiText.kq, StringComparison.OrdinalIgnoreCase))
         {
             return ReadRowFlag(row, UiText.b735dbe1);
         }
-        if (StringCompare.c2a962c396c3afc3bb.Invoke(key, UiText.kp))
+        if (string.Equals(key, UiText.kp, StringComparison.OrdinalIgnoreCase))
         {
             return ReadRowFlag(row, UiText.lb);
         }
-        if (StringCompare.c2a962c396c3afc3bb.Invoke(key, UiText.a6aec1ce))
+        if (string.Equals(key, UiText.a6aec1ce, StringComparison.OrdinalIgnoreCase))
         {
             return ReadRowFlag(row, UiText.lc);
         }
-        if (StringCompare.c2a962c396c3afc3bb.Invoke(key, UiText.b8c25d80))
+        if (string.Equals(key, UiText.b8c25d80, StringComparison.OrdinalIgnoreCase))
         {
             return ReadRowFlag(row, UiText.ld);
         }

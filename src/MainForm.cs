@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text;
 using System.Text.Json;
 using System.Windows.Forms;
 
@@ -153,12 +154,12 @@ public partial class MainForm : Form
         settings.TrainMoveRange = trainMoveRangeTextBox.Text.Trim();
         settings.TrainChestDelay = (int)trainChestDelayUpDown.Value;
         settings.TrainRepeatQuest = trainRepeatQuestCheckBox.Checked;
-        ControlEnabler.azz(settings, false);
+        settings.TrainOptionEnabled = false;
         settings.TrainOpenChest = trainOpenChestCheckBox.Checked;
         settings.TrainBuyFood = trainBuyFoodCheckBox.Checked;
         settings.TrainReviveWithBeri = trainReviveCheckBox.Checked;
         settings.LienTangOutFinalFloor = lienTangOutFinalFloorCheckBox.Checked;
-        ControlEnabler.bae(settings, false);
+        settings.LienTangOptionEnabled = false;
         settings.TtvtMergeShell = ttvtMergeShellCheckBox.Checked;
         settings.TtvtMergeBook = ttvtMergeBookCheckBox.Checked;
         settings.TtvtLearnProfession = ttvtLearnProfessionCheckBox.Checked;
@@ -216,8 +217,8 @@ public partial class MainForm : Form
     {
         // A null settings object is stored as defaults, so the cell always holds a value
         // DeserializeSettings can read back.
-        string json = JsonSerializer.Serialize<Settings2>(settings ?? new Settings2(), (JsonSerializerOptions)null);
-        return Convert.ToBase64String(Holder071.Instance.Invoke(Holder030.Instance02.Invoke(), json));
+        string json = JsonSerializer.Serialize(settings ?? new Settings2());
+        return Convert.ToBase64String(Encoding.UTF8.GetBytes(json));
     }
 
     private Settings2 DeserializeSettings(object value)
@@ -232,9 +233,9 @@ public partial class MainForm : Form
                 return new Settings2();
             }
 
-            string json = ValueSetter.bcb.Invoke(Holder030.azn(), Convert.FromBase64String(text));
+            string json = Encoding.UTF8.GetString(Convert.FromBase64String(text));
             // A JSON literal null also yields defaults instead of a null object.
-            return JsonSerializer.Deserialize<Settings2>(json, (JsonSerializerOptions)null) ?? new Settings2();
+            return JsonSerializer.Deserialize<Settings2>(json) ?? new Settings2();
         }
         catch
         {

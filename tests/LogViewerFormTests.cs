@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -21,9 +22,9 @@ public class LogViewerFormTests
 			RichTextBox box = (RichTextBox)form.Controls.Find(UiText.wf, false)[0];
 			Assert.Equal(new[] { "first", UiText.wd + " marked", "third" }, box.Lines);
 			box.Select(box.GetFirstCharIndexFromLine(1), 1);
-			Assert.Equal(Holder032.bfj(), box.SelectionColor);
+			Assert.Equal(Color.Red, box.SelectionColor);
 			box.Select(box.GetFirstCharIndexFromLine(2), 1);
-			Assert.Equal(Holder032.Instance10.Invoke(), box.SelectionColor);
+			Assert.Equal(Color.White, box.SelectionColor);
 		}
 
 		File.WriteAllLines(logFile, Enumerable.Range(1, 100).Select(i => "line " + i));
