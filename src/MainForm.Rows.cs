@@ -18,11 +18,11 @@ public partial class MainForm : Form
         UpdateGroupStates();
     }
 
-    private string BuildExportLine(int rowIndex, string folderPath = null)
+    private string BuildExportLine(int rowIndex, string requestedMode = null)
     {
         RowAccessor accessor = new RowAccessor();
         accessor.row = resultsGrid.Rows[rowIndex];
-        string value = GetRowValue(rowIndex, folderPath);
+        string mode = ResolveRowMode(rowIndex, requestedMode);
 
         // 行の設定を読み込む
         Settings2 settings = DeserializeSettings(accessor.row.Cells[UiText.kz].Value);
@@ -50,16 +50,16 @@ public partial class MainForm : Form
         // export carries them.
         string serialized = SerializeSettings(settings);
 
-        int rowNumber = FindRowIndex(rowIndex);
+        int rowNumber = GetRowNumber(rowIndex);
         string first = rowNumber.ToString();
         Func<int, string> cell = accessor.GetCellText;
 
         // 種別ごとに出力項目を組み立てる
         List<string> fields;
-        // The kind from GetRowValue picks the layout: kq gives 15 fields with training data and
+        // The mode from ResolveRowMode picks the layout: kq gives 15 fields with training data and
         // the current time, kp and a6aec1ce give 10, b8c25d80 gives 12, and a0370ac1 and all other
         // kinds give 12 without serialized settings.
-        if (value == UiText.kq)
+        if (mode == UiText.kq)
         {
             fields = new List<string>
             {
@@ -80,15 +80,15 @@ public partial class MainForm : Form
                 serialized
             };
         }
-        else if (value == UiText.kp || value == UiText.a6aec1ce)
+        else if (mode == UiText.kp || mode == UiText.a6aec1ce)
         {
             fields = new List<string> { first, cell(1), cell(2), cell(3), cell(4), cell(5), cell(6), cell(11), count.ToString(), serialized };
         }
-        else if (value == UiText.b8c25d80)
+        else if (mode == UiText.b8c25d80)
         {
             fields = new List<string> { first, cell(1), cell(2), cell(3), cell(4), cell(5), cell(6), UiText.kr, UiText.kr, cell(11), count.ToString(), serialized };
         }
-        else if (value == UiText.a0370ac1)
+        else if (mode == UiText.a0370ac1)
         {
             fields = new List<string> { first, cell(1), cell(2), cell(3), cell(4), cell(5), cell(6), cell(7), cell(8), cell(9), cell(10), cell(11) };
         }
@@ -106,18 +106,18 @@ public partial class MainForm : Form
         return string.Join(UiText.d021cad3, fields) + UiText.d021cad3;
     }
 
-    private string GetRowText(int rowIndex)
+    private string GetRowMode(int rowIndex)
     {
-        return GetRowStatus(resultsGrid.Rows[rowIndex]);
+        return GetRowMode(resultsGrid.Rows[rowIndex]);
     }
 
-    private string ResolveRowLabel(int rowIndex, string folderPath = null)
+    private string ResolveRowLabel(int rowIndex, string requestedMode = null)
     {
         string label = BuildRowSummary(resultsGrid.Rows[rowIndex]);
 
         // The lookup runs only when the label does not already contain a0370ac1, so it is never
         // prefixed twice.
-        bool needsLookup = string.Equals(folderPath, UiText.a0370ac1, StringComparison.OrdinalIgnoreCase)
+        bool needsLookup = string.Equals(requestedMode, UiText.a0370ac1, StringComparison.OrdinalIgnoreCase)
             && HasRowFlag(resultsGrid.Rows[rowIndex], UiText.a0370ac1)
             && label.IndexOf(UiText.a0370ac1, StringComparison.OrdinalIgnoreCase) < 0;
 
@@ -176,47 +176,47 @@ public partial class MainForm : Form
         }
 
         string savedResult;
-        // A saved result from FailedRows takes priority over the grid text.
-        return FailedRows.TryGetValue(rowIndex, out savedResult) ? savedResult : GetRowText(rowIndex);
+        // A saved result from FailedRows takes priority over the row's mode.
+        return FailedRows.TryGetValue(rowIndex, out savedResult) ? savedResult : GetRowMode(rowIndex);
     }
 
-    private string GetRowValue(int rowIndex, string folderPath)
+    private string ResolveRowMode(int rowIndex, string requestedMode)
     {
-        if (!string.IsNullOrEmpty(folderPath))
+        if (!string.IsNullOrEmpty(requestedMode))
         {
-            bool useRowText = string.Equals(folderPath, UiText.a0370ac1, StringComparison.OrdinalIgnoreCase)
+            bool useRowMode = string.Equals(requestedMode, UiText.a0370ac1, StringComparison.OrdinalIgnoreCase)
                 && (rowIndex < 0
                     || rowIndex >= resultsGrid.Rows.Count
                     || !HasRowFlag(resultsGrid.Rows[rowIndex], UiText.a0370ac1));
 
-            return useRowText ? GetRowText(rowIndex) : folderPath;
+            return useRowMode ? GetRowMode(rowIndex) : requestedMode;
         }
 
-        string savedString;
-        if (StatusById.TryGetValue(rowIndex, out savedString))
+        string savedMode;
+        if (StatusById.TryGetValue(rowIndex, out savedMode))
         {
             // A saved a0370ac1 status is dropped once the row lacks that flag, and the value is
             // then worked out again.
-            bool stale = string.Equals(savedString, UiText.a0370ac1, StringComparison.OrdinalIgnoreCase)
+            bool stale = string.Equals(savedMode, UiText.a0370ac1, StringComparison.OrdinalIgnoreCase)
                 && (rowIndex < 0
                     || rowIndex >= resultsGrid.Rows.Count
                     || !HasRowFlag(resultsGrid.Rows[rowIndex], UiText.a0370ac1));
 
             if (!stale)
             {
-                return savedString;
+                return savedMode;
             }
 
             StatusById.Remove(rowIndex);
         }
 
         // a0370ac1 is returned here only when all three checks pass.
-        if (IsApplyAllowed() && IsWithinReminderWindow(DateTime.Now) && apd(rowIndex))
+        if (IsApplyAllowed() && IsWithinReminderWindow(DateTime.Now) && IsChestRow(rowIndex))
         {
             return UiText.a0370ac1;
         }
 
-        return GetRowText(rowIndex);
+        return GetRowMode(rowIndex);
     }
 
     private static bool HasRowFlag(DataGridViewRow row, string kind)
@@ -248,7 +248,7 @@ public partial class MainForm : Form
         return false;
     }
 
-    private static string GetRowStatus(DataGridViewRow row)
+    private static string GetRowMode(DataGridViewRow row)
     {
         // The b735dbe1 flag outranks the row's own kind.
         if (ReadRowFlag(row, UiText.b735dbe1))
@@ -259,7 +259,7 @@ public partial class MainForm : Form
         return GetRowKind(row);
     }
 
-    private int selectedIndex;
+    private int partySize;
 
     private readonly Dictionary<int, int> PageMap = new Dictionary<int, int>();
 
@@ -329,7 +329,7 @@ public partial class MainForm : Form
         return -1;
     }
 
-    private static int FindRowIndex(int rowIndex)
+    private static int GetRowNumber(int rowIndex)
     {
         return rowIndex + 1;
     }
@@ -369,7 +369,7 @@ public partial class MainForm : Form
         return from <= to ? now.Hour >= from && now.Hour <= to : now.Hour >= from || now.Hour <= to;
     }
 
-    private bool apd(int rowIndex)
+    private bool IsChestRow(int rowIndex)
     {
         return rowIndex >= 0 && rowIndex < resultsGrid.Rows.Count && HasRowFlag(resultsGrid.Rows[rowIndex], UiText.a0370ac1);
     }
@@ -378,7 +378,7 @@ public partial class MainForm : Form
     {
         ProcessSelection();
         if (resultsGrid.CurrentRow != null)
-            SelectTab(GetRowStatus(resultsGrid.CurrentRow));
+            SelectTab(GetRowMode(resultsGrid.CurrentRow));
     }
 
     private void ResultsGrid_DefaultValuesNeeded(object sender, DataGridViewRowEventArgs e)
@@ -406,7 +406,7 @@ public partial class MainForm : Form
             if (resultsGrid.Rows[i].IsNewRow)
                 continue;
 
-            string path = Path.Combine(folder, NormalizeMode(GetRowValue(i, null)));
+            string path = Path.Combine(folder, NormalizeMode(ResolveRowMode(i, null)));
             List<string> lines;
             if (!linesByFile.TryGetValue(path, out lines))
             {

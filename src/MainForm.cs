@@ -139,8 +139,8 @@ public partial class MainForm : Form
     private Settings2 BuildSettings()
     {
         Settings2 settings = new Settings2();
-        // PartySize comes from the selectedIndex field, not from a control.
-        settings.PartySize = selectedIndex;
+        // PartySize comes from the partySize field, not from a control.
+        settings.PartySize = partySize;
         settings.NamiPartySize = (int)namiPartySizeUpDown.Value;
         settings.NamiRequiredKeys = (int)namiRequiredKeysUpDown.Value;
         settings.LienTangPartySize = (int)lienTangPartySizeUpDown.Value;
@@ -171,7 +171,7 @@ public partial class MainForm : Form
         settings = settings ?? new Settings2();
         // NumericUpDown.Value throws outside Minimum..Maximum, so every stored number is clamped
         // first; PartySize 25 becomes 20 and 0 becomes 1.
-        selectedIndex = (int)ClampToRange(settings.PartySize, decimal.One, new decimal(20));
+        partySize = (int)ClampToRange(settings.PartySize, decimal.One, new decimal(20));
         // A per-mode party size of zero or less falls back to the shared PartySize before
         // clamping.
         namiPartySizeUpDown.Value = ClampToRange(settings.NamiPartySize > 0 ? settings.NamiPartySize : settings.PartySize, namiPartySizeUpDown.Minimum, namiPartySizeUpDown.Maximum);
