@@ -119,8 +119,7 @@ public class LogViewerForm : Form
 			{
 				break;
 			}
-			bool flag = text.Length > 0;
-			if (flag)
+			if (text.Length > 0)
 			{
 				list.Add(text);
 			}

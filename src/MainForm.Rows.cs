@@ -24,7 +24,6 @@ public partial class MainForm : Form
         accessor.row = resultsGrid.Rows[rowIndex];
         string mode = ResolveRowMode(rowIndex, requestedMode);
 
-        // 行の設定を読み込む
         Settings2 settings = DeserializeSettings(accessor.row.Cells[UiText.kz].Value);
         settings.RowSummary = BuildRowSummary(accessor.row);
 
@@ -54,7 +53,6 @@ public partial class MainForm : Form
         string first = rowNumber.ToString();
         Func<int, string> cell = accessor.GetCellText;
 
-        // 種別ごとに出力項目を組み立てる
         List<string> fields;
         // The mode from ResolveRowMode picks the layout: kq gives 15 fields with training data and
         // the current time, kp and a6aec1ce give 10, b8c25d80 gives 12, and a0370ac1 and all other
@@ -129,7 +127,6 @@ public partial class MainForm : Form
         return label;
     }
 
-    // 保存された行の状態を復元する
     private string LoadRowState(int rowIndex)
     {
         string stored = null;
@@ -221,25 +218,23 @@ public partial class MainForm : Form
 
     private static bool HasRowFlag(DataGridViewRow row, string kind)
     {
-        string key = kind;
-
-        if (string.Equals(key, UiText.a0370ac1, StringComparison.OrdinalIgnoreCase))
+        if (string.Equals(kind, UiText.a0370ac1, StringComparison.OrdinalIgnoreCase))
         {
             return ReadRowFlag(row, UiText.la);
         }
-        if (string.Equals(key, UiText.kq, StringComparison.OrdinalIgnoreCase))
+        if (string.Equals(kind, UiText.kq, StringComparison.OrdinalIgnoreCase))
         {
             return ReadRowFlag(row, UiText.b735dbe1);
         }
-        if (string.Equals(key, UiText.kp, StringComparison.OrdinalIgnoreCase))
+        if (string.Equals(kind, UiText.kp, StringComparison.OrdinalIgnoreCase))
         {
             return ReadRowFlag(row, UiText.lb);
         }
-        if (string.Equals(key, UiText.a6aec1ce, StringComparison.OrdinalIgnoreCase))
+        if (string.Equals(kind, UiText.a6aec1ce, StringComparison.OrdinalIgnoreCase))
         {
             return ReadRowFlag(row, UiText.lc);
         }
-        if (string.Equals(key, UiText.b8c25d80, StringComparison.OrdinalIgnoreCase))
+        if (string.Equals(kind, UiText.b8c25d80, StringComparison.OrdinalIgnoreCase))
         {
             return ReadRowFlag(row, UiText.ld);
         }

@@ -104,15 +104,13 @@ public partial class MainForm : Form
         if (mainTabs == null)
             return;
 
-        string key = tabKey;
-
-        if (string.Equals(key, UiText.kq, StringComparison.OrdinalIgnoreCase))
+        if (string.Equals(tabKey, UiText.kq, StringComparison.OrdinalIgnoreCase))
             mainTabs.SelectedIndex = 1;
-        else if (string.Equals(key, UiText.kp, StringComparison.OrdinalIgnoreCase))
+        else if (string.Equals(tabKey, UiText.kp, StringComparison.OrdinalIgnoreCase))
             mainTabs.SelectedIndex = 2;
-        else if (string.Equals(key, UiText.a6aec1ce, StringComparison.OrdinalIgnoreCase))
+        else if (string.Equals(tabKey, UiText.a6aec1ce, StringComparison.OrdinalIgnoreCase))
             mainTabs.SelectedIndex = 3;
-        else if (string.Equals(key, UiText.b8c25d80, StringComparison.OrdinalIgnoreCase))
+        else if (string.Equals(tabKey, UiText.b8c25d80, StringComparison.OrdinalIgnoreCase))
             mainTabs.SelectedIndex = 4;
         else
             mainTabs.SelectedIndex = 0;
@@ -171,7 +169,7 @@ public partial class MainForm : Form
         settings = settings ?? new Settings2();
         // NumericUpDown.Value throws outside Minimum..Maximum, so every stored number is clamped
         // first; PartySize 25 becomes 20 and 0 becomes 1.
-        partySize = (int)ClampToRange(settings.PartySize, decimal.One, new decimal(20));
+        partySize = (int)ClampToRange(settings.PartySize, 1, 20);
         // A per-mode party size of zero or less falls back to the shared PartySize before
         // clamping.
         namiPartySizeUpDown.Value = ClampToRange(settings.NamiPartySize > 0 ? settings.NamiPartySize : settings.PartySize, namiPartySizeUpDown.Minimum, namiPartySizeUpDown.Maximum);
