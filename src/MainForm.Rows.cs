@@ -182,9 +182,7 @@ public partial class MainForm : Form
         if (!string.IsNullOrEmpty(requestedMode))
         {
             bool useRowMode = string.Equals(requestedMode, UiText.a0370ac1, StringComparison.OrdinalIgnoreCase)
-                && (rowIndex < 0
-                    || rowIndex >= resultsGrid.Rows.Count
-                    || !HasRowFlag(resultsGrid.Rows[rowIndex], UiText.a0370ac1));
+                && !IsChestRow(rowIndex);
 
             return useRowMode ? GetRowMode(rowIndex) : requestedMode;
         }
@@ -195,9 +193,7 @@ public partial class MainForm : Form
             // A saved a0370ac1 status is dropped once the row lacks that flag, and the value is
             // then worked out again.
             bool stale = string.Equals(savedMode, UiText.a0370ac1, StringComparison.OrdinalIgnoreCase)
-                && (rowIndex < 0
-                    || rowIndex >= resultsGrid.Rows.Count
-                    || !HasRowFlag(resultsGrid.Rows[rowIndex], UiText.a0370ac1));
+                && !IsChestRow(rowIndex);
 
             if (!stale)
             {
