@@ -397,7 +397,9 @@ public partial class MainForm : Form
             if (resultsGrid.Rows[i].IsNewRow)
                 continue;
 
-            string path = Path.Combine(folder, NormalizeMode(ResolveRowMode(i, null)));
+            // The mode is resolved once, so the file and the line's layout always agree.
+            string mode = ResolveRowMode(i, null);
+            string path = Path.Combine(folder, NormalizeMode(mode));
             List<string> lines;
             if (!linesByFile.TryGetValue(path, out lines))
             {
@@ -405,7 +407,7 @@ public partial class MainForm : Form
                 linesByFile[path] = lines;
             }
 
-            lines.Add(BuildExportLine(i));
+            lines.Add(BuildExportLine(i, mode));
         }
 
         foreach (KeyValuePair<string, List<string>> file in linesByFile)
